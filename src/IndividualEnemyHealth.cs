@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.UI;
+using FluffyUnderware.Curvy.Controllers;
+
+
+public class IndividualEnemyHealth : MonoBehaviour {
+
+	public Image healthimage;
+	public bool isDead;
+
+	// Use this for initialization
+	void Start () {
+
+		isDead = false;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+	public void ReduceEnemyHealth()
+	{
+		// Each hit takes 0.2 of the bar, so a full bar empties in about five hits.
+		healthimage.fillAmount -= 0.2f;
+		if(healthimage.fillAmount <= 0)
+		{
+			isDead = true;
+			// Either movement component may be missing; only those attached are disabled.
+			if(GetComponent<SplineController>())
+			    GetComponent<SplineController>().enabled = false;
+			if(GetComponent<UnityEngine.AI.NavMeshAgent>())
+			    GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
+			// With no body or collider left, the dead enemy takes no more collisions.
+			Destroy(GetComponent<Rigidbody>());
+			Destroy(GetComponent<CapsuleCollider>());
+			GetComponent<Animator>(). Play("Death");
+			GameObject.Find ("MenusHandler").GetComponent<GamePlayMenuHandler> ().EnemyCount ();
+		}
+	}
+}
