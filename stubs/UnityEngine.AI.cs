@@ -1,0 +1,26 @@
+// Stand-in for Unity's navigation (UnityEngine.AI): an agent that, while enabled, moves its object
+// straight toward its destination at its speed and stops at stoppingDistance. There is no nav mesh.
+namespace UnityEngine.AI
+{
+    public class NavMeshAgent : MonoBehaviour
+    {
+        public float speed = 3.5f;
+        public float stoppingDistance;
+        Vector3 destination;
+        bool going;
+
+        public bool SetDestination(Vector3 target)
+        {
+            destination = target;
+            going = true;
+            return true;
+        }
+
+        void Update()
+        {
+            float gap = Vector3.Distance(transform.position, destination);
+            if (going && gap > stoppingDistance)
+                transform.position = Vector3.MoveTowards(transform.position, destination, System.Math.Min(speed * Time.deltaTime, gap - stoppingDistance));
+        }
+    }
+}
