@@ -1,4 +1,6 @@
 using Invector.CharacterController;
+using UnityEngine.AI;
+using FluffyUnderware.Curvy.Controllers;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -196,7 +198,16 @@ public static partial class Scenes
         Body<SphereCollider>(feet, 1.2f, true);
         anim.AddSwitch("RightKick", feet);
         anim.AddExit("RightKick", 0.8f, "idle");
+        anim.AddEvent("ThrowWeb", 0.3f, "WebThrow");
         anim.AddExit("ThrowWeb", 0.6f, "idle");
+        GameObject effect = Host.KeepAside(Obj("WebEffect"));
+        hero.web = Host.KeepAside(Obj("Web"));
+        hero.web.layer = 8;
+        hero.web.AddComponent<WebMovement>().effect = effect;
+        hero.web.AddComponent<AudioSource>();
+        Body<SphereCollider>(hero.web, 1.5f);
+        // The project's layer matrix: the web flies through the player's own colliders.
+        Physics.IgnoreLayerCollision(2, 8);
 
         GameObject camera = Obj("Camera");
         camera.transform.rotation = Quaternion.Euler(15f, 0f, 0f);
@@ -204,7 +215,7 @@ public static partial class Scenes
         hero.mycamera = camera;
 
         hero.crossHair = Obj("Crosshair", canvas, active: false);
-        foreach (string method in new[] { "Punch", "Kick", "Fire", "NoFire", "ThrowWeb", "Up", "UpStop" })
+        foreach (string method in new[] { "Punch", "Kick", "Fire", "NoFire", "ThrowWeb", "Fly", "Up", "UpStop" })
         {
             Button b = Btn(menus.map, hero, method);
             if (method == "Punch") hero.punch = b;
@@ -214,7 +225,4 @@ public static partial class Scenes
         return player;
     }
 
-    static void Missions(GamePlayMenuHandler menus, GameObject player, GameObject bullet, GameObject muzzle, GameObject congrats)
-    {
-    }
 }

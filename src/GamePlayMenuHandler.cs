@@ -40,6 +40,7 @@ public class GamePlayMenuHandler : MonoBehaviour
         isCompleted = false;
         allkilled = false;
         PlayerHealthHandler.isDead = false;
+        EnemyHealthHandler.EnemyDead = false;
         if (LevelHandler.LevelNumber == 4)
         {
             octhealth.SetActive(true);

@@ -22,6 +22,7 @@ public class MyAnimationsHandler : MonoBehaviour
     public Transform spwanPoint;
     public GameObject muzzle;
     public GameObject hitParticles;
+    public GameObject web;
 
     bool firetrue = false;
     Animator anim;
@@ -240,8 +241,20 @@ public class MyAnimationsHandler : MonoBehaviour
         goUp = false;
     }
 
+    // Turns flight on and off.
+    public void Fly()
+    {
+        anim.SetBool("fly", !anim.GetBool("fly"));
+    }
+
     public void ThrowWeb()
     {
         anim.Play("ThrowWeb");
+    }
+
+    /// Animation event of the ThrowWeb clip: the web leaves spwanPoint the way the player faces.
+    void WebThrow()
+    {
+        Instantiate(web, spwanPoint.position, transform.rotation);
     }
 }

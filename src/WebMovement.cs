@@ -33,8 +33,7 @@ public class WebMovement : MonoBehaviour
         {
             GetComponent<AudioSource>().Play();
 
-            // A hit at fill 0.2 or below kills instead of damaging, so the bar never has to reach
-            // zero.
+            // A hit at fill 0.2 or below kills instead of damaging.
             if (other.gameObject.GetComponent<IndividualEnemyHealth>().healthimage.fillAmount <= 0.2)
             {
                 Destroy(other.gameObject.GetComponent<Rigidbody>());
@@ -63,6 +62,8 @@ public class WebMovement : MonoBehaviour
                 Destroy(other.gameObject.GetComponent<Rigidbody>());
                 Destroy(other.gameObject.GetComponent<CapsuleCollider>());
                 EnemyHealthHandler.EnemyDead = true;
+                // Emptying the bar lets EnemyHealthHandler end the mission, as any other kill does.
+                GameObject.Find("EnemyHealth").GetComponent<Image>().fillAmount = 0;
                 other.gameObject.transform.GetChild(1).gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 other.gameObject.GetComponent<Animator>().Play("Death");
             }

@@ -18,9 +18,8 @@ namespace UnityEngine.AI
 
         void Update()
         {
-            float gap = Vector3.Distance(transform.position, destination);
-            if (going && gap > stoppingDistance)
-                transform.position = Vector3.MoveTowards(transform.position, destination, System.Math.Min(speed * Time.deltaTime, gap - stoppingDistance));
+            if (going && Vector3.Distance(transform.position, destination) > stoppingDistance)
+                transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
         }
     }
 }

@@ -38,6 +38,13 @@ static class Play
         foreach (string line in lines) Assert.Equal("", Commands.Do(line));
     }
 
+    /// <summary>Empties an enemy's bar through its own code path, one 0.2 hit at a time.</summary>
+    public static void Kill(string name)
+    {
+        IndividualEnemyHealth enemy = Find(name).GetComponent<IndividualEnemyHealth>();
+        while (!enemy.isDead) enemy.ReduceEnemyHealth();
+    }
+
     public static GameObject Find(string name) => GameObject.Find(name);
     public static bool Shown(string name) => Host.Objects.Any(o => o.name == name);
     public static float Bar(string name) => Find(name).GetComponent<UnityEngine.UI.Image>().fillAmount;
