@@ -45,6 +45,10 @@ static class Play
         while (!enemy.isDead) enemy.ReduceEnemyHealth();
     }
 
+    public static float Health(string name) => Find(name).GetComponent<IndividualEnemyHealth>().healthimage.fillAmount;
+
+    public static string Walk(Vector3 to) => string.Format(System.Globalization.CultureInfo.InvariantCulture, "walk {0} {1}", to.x, to.z);
+
     public static GameObject Find(string name) => GameObject.Find(name);
     public static bool Shown(string name) => Host.Objects.Any(o => o.name == name);
     public static float Bar(string name) => Find(name).GetComponent<UnityEngine.UI.Image>().fillAmount;
