@@ -49,6 +49,8 @@ public static class Commands
             .FirstOrDefault(b => b && b.target.name == target && b.method == method && (number == null || Equals(b.argument, number)));
         if (button == null) return "no button " + target + " " + method + " on the screen";
         if (!button.Click()) return "the button " + target + " " + method + " can't be pressed";
+        // A second frame lets a scene loaded by the press start.
+        Host.Frame();
         Host.Frame();
         return "";
     }

@@ -206,8 +206,10 @@ public static partial class Scenes
         hero.web.AddComponent<WebMovement>().effect = effect;
         hero.web.AddComponent<AudioSource>();
         Body<SphereCollider>(hero.web, 1.5f);
-        // The project's layer matrix: the web flies through the player's own colliders.
+        // The project's physics settings: the web flies through the player's own colliders, and shots
+        // pass the enemies' range triggers.
         Physics.IgnoreLayerCollision(2, 8);
+        Physics.queriesHitTriggers = false;
 
         GameObject camera = Obj("Camera");
         camera.transform.rotation = Quaternion.Euler(15f, 0f, 0f);

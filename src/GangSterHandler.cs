@@ -48,7 +48,8 @@ public class GangSterHandler : MonoBehaviour
             anim.Play("Run");
         }
 
-        else if (followingController.istrigger==false)
+        // A dead gangster stays where he fell.
+        else if (followingController.istrigger==false && GetComponent<IndividualEnemyHealth>().isDead==false)
         {
             anim.Play("Walk");
             GetComponent<SplineController>().enabled = true;

@@ -25,7 +25,8 @@ public class IndividualEnemyHealth : MonoBehaviour {
 	{
 		// Each hit takes 0.2 of the bar, so a full bar empties in about five hits.
 		healthimage.fillAmount -= 0.2f;
-		if(healthimage.fillAmount <= 0)
+		// A dead enemy's range trigger can still be hit, so only the first empty bar counts a kill.
+		if(healthimage.fillAmount <= 0 && isDead == false)
 		{
 			isDead = true;
 			// Either movement component may be missing; only those attached are disabled.
@@ -33,7 +34,7 @@ public class IndividualEnemyHealth : MonoBehaviour {
 			    GetComponent<SplineController>().enabled = false;
 			if(GetComponent<UnityEngine.AI.NavMeshAgent>())
 			    GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
-			// With no body or collider left, the dead enemy takes no more collisions.
+			// With no body or capsule left, the dead enemy takes no more body hits.
 			Destroy(GetComponent<Rigidbody>());
 			Destroy(GetComponent<CapsuleCollider>());
 			GetComponent<Animator>(). Play("Death");

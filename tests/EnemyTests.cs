@@ -13,9 +13,13 @@ public class EnemyTests
         Play.Run("click Player Fly", "walk 0 20");
         Play.Kill("Gangster1");
         Play.Kill("Gangster2");
-        Play.Run("wait 0.1");
+        Play.Find("Gangster2").GetComponent<IndividualEnemyHealth>().ReduceEnemyHealth();
+        Vector3 fell = Play.Find("Gangster1").transform.position;
+        Play.Run("walk 0 -2", "wait 1");
         Assert.Equal("Death", Play.Find("Gangster1").GetComponent<Animator>().state);
+        Assert.Equal(fell.ToString(), Play.Find("Gangster1").transform.position.ToString());
         Assert.Null(Play.Find("Gangster1").GetComponent<CapsuleCollider>());
+        Assert.Equal(2, GamePlayMenuHandler.EnemiesKilled);
         Assert.False(Play.Shown("LevelCompletedPanel"));
         Play.Kill("Gangster3");
         Play.Run("wait 0.1");
