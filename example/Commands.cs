@@ -78,12 +78,12 @@ public static class Commands
             .Select(o => o.name + " " + o.GetComponent<Image>().fillAmount.ToString("F2", CultureInfo.InvariantCulture)));
         string text = "scene " + Host.scene + ", time " + Time.time.ToString("F2", CultureInfo.InvariantCulture) + ", timeScale " + Time.timeScale
             + ", kills " + GamePlayMenuHandler.EnemiesKilled + "\npanels: " + panels + "\nbuttons: " + buttons + "\ntexts: " + texts + "\nbars: " + bars;
-        foreach (GameObject o in shown.Where(o => o.CompareTag("Player") || o.CompareTag("Enemy") || o.CompareTag("octavious")))
+        foreach (GameObject o in shown.Where(o => o.CompareTag("Player") || o.CompareTag("Enemy") || o.CompareTag("octavious") || o.name.StartsWith("KingKong") || o.name.EndsWith("Car")))
         {
             Animator anim = o.GetComponent<Animator>();
             IndividualEnemyHealth health = o.GetComponent<IndividualEnemyHealth>();
             text += "\n" + o.tag + " " + o.name + " at " + o.transform.position + ", " + (anim ? anim.state : "")
-                + (anim && anim.GetBool("fly") ? ", flying" : "")
+                + (anim && anim.GetBool("fly") ? ", flying" : "") + (anim && anim.GetBool("Dead") ? ", dead" : "")
                 + (health ? ", health " + health.healthimage.fillAmount.ToString("F2", CultureInfo.InvariantCulture) : "");
         }
         return text;
