@@ -82,6 +82,7 @@ public class HulkHandler : MonoBehaviour
 
                 print("TriggerEnter is Callling");
                 // The first attack comes 0.5 s after contact, then one every 3 s.
+                CancelInvoke("ActionJulk");
                 InvokeRepeating("ActionJulk", 0.5f, 3f);
 
 

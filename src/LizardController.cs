@@ -82,6 +82,7 @@ public class LizardController : MonoBehaviour
                 called = true;
                 
                 print("TriggerEnter is Callling");
+                CancelInvoke("ActionJulk");
                 InvokeRepeating("ActionJulk", 0.5f, 3f);
 
 

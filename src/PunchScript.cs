@@ -20,8 +20,9 @@ public class PunchScript : MonoBehaviour
     {
         if(other.gameObject.CompareTag("Player"))
         {
-            // Contact hurts the player only while the base layer is in RightHook or UpperCut.
-            if(myanim.GetCurrentAnimatorStateInfo(0).IsName("RightHook") || myanim.GetCurrentAnimatorStateInfo(0).IsName("UpperCut"))
+            // Contact hurts the player only while the base layer is in RightHook or UpperCut, and
+            // at most once every hitrate (2 s).
+            if(Time.time > firsthit && (myanim.GetCurrentAnimatorStateInfo(0).IsName("RightHook") || myanim.GetCurrentAnimatorStateInfo(0).IsName("UpperCut")))
             {
 
                 firsthit = Time.time + hitrate;

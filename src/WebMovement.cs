@@ -41,6 +41,7 @@ public class WebMovement : MonoBehaviour
                 // calling EnemyCount a second time.
                 Destroy(other.gameObject.GetComponent<CapsuleCollider>());
                 Destroy(other.gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>());
+                Destroy(other.gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>());
                 other.gameObject.GetComponent<IndividualEnemyHealth>().isDead = true;
                 // Relies on hierarchy order: child 1, then its child 0.
                 other.gameObject.transform.GetChild(1).gameObject.transform.GetChild(0).gameObject.SetActive(true);

@@ -75,6 +75,10 @@ public class AttackTests
         Assert.True(Play.Find("Eric").GetComponent<IndividualEnemyHealth>().isDead);
         Assert.True(Play.Shown("Cocoon"));
         Assert.Equal(1, GamePlayMenuHandler.EnemiesKilled);
+        // A chaser killed on his way stays where he fell.
+        Vector3 fell = Play.Find("Eric").transform.position;
+        Play.Run("wait 1");
+        Assert.Equal(fell.ToString(), Play.Find("Eric").transform.position.ToString());
     }
 
     [Fact]
