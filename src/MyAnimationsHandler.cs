@@ -145,7 +145,6 @@ public class MyAnimationsHandler : MonoBehaviour
         if (PlayerHealthHandler.isDead == false)
         {
             KickOccured = true;
-            float x = Random.Range(-3.0f, 3.0f);
 
             // Each press schedules its own reset, so a second press within 2 s still has its flags
             // cleared by the first reset.
