@@ -9,8 +9,8 @@ public class BarleySilentHandler : MonoBehaviour
 
     Animator anim;
     Animator panim;
-    float nextfire = 4f;
-    float startfire = 0f;
+    float fireRate = 4f;
+    float nextfire = 0f;
 
     bool fire = false;
     bool triggerd = false;

@@ -10,8 +10,8 @@ public class GangSterHandler : MonoBehaviour
 
     Animator anim;
     Animator panim;
-    float nextfire= 4f;
-    float startfire = 0f;
+    float fireRate= 4f;
+    float nextfire = 0f;
 
     bool fire = false;
     bool triggerd = false;
@@ -31,12 +31,12 @@ public class GangSterHandler : MonoBehaviour
     {
         // Fires only while the player is in range, the cooldown has passed, both are alive and the
         // player's "fly" flag is off.
-        if (fire == true && Time.time > startfire && GetComponent<IndividualEnemyHealth>().isDead==false && PlayerHealthHandler.isDead==false
+        if (fire == true && Time.time > nextfire && GetComponent<IndividualEnemyHealth>().isDead==false && PlayerHealthHandler.isDead==false
             &&panim.GetBool("fly")==false)
         {
             transform.LookAt(player.transform);
             // Next shot is allowed 4 s later, e.g. a shot at t = 10 sets 14.
-            startfire = nextfire + Time.time;
+            nextfire = fireRate + Time.time;
             anim.Play("Fire");
         }
 

@@ -20,8 +20,8 @@ public class OctaviousManager : MonoBehaviour
 
     public GameObject muzzle;
 
-    float nextfire=0.5f;
-    float startfire;
+    float fireRate=0.5f;
+    float nextfire;
 
     // Start is called before the first frame update
     void Start()
@@ -49,14 +49,13 @@ public class OctaviousManager : MonoBehaviour
             GetComponent<CapsuleCollider>().enabled = true;
         }
 
-        else if (activated == true && Time.time>startfire && EnemyHealthHandler.EnemyDead==false && PlayerHealthHandler.isDead==false && panim.GetBool("fly")==false)
+        else if (activated == true && Time.time>nextfire && EnemyHealthHandler.EnemyDead==false && PlayerHealthHandler.isDead==false && panim.GetBool("fly")==false)
         {
             agent.SetDestination(player.transform.position);
 
            
-            // nextfire is an interval, not a time stamp, so a new Fire animation and destination
-            // update happen at most every 0.5 s.
-            startfire = nextfire + Time.time;
+            // A new Fire animation and destination update happen at most every fireRate (0.5 s).
+            nextfire = fireRate + Time.time;
             anim.Play("Fire");
         }
     }

@@ -5,7 +5,7 @@ public class PunchScript : MonoBehaviour
 {
 
     public Animator myanim;
-    private float firsthit, hitrate = 2f;
+    private float nexthit, hitrate = 2f;
 
     void Start()
     {
@@ -22,10 +22,10 @@ public class PunchScript : MonoBehaviour
         {
             // Contact hurts the player only while the base layer is in RightHook or UpperCut, and
             // at most once every hitrate (2 s).
-            if(Time.time > firsthit && (myanim.GetCurrentAnimatorStateInfo(0).IsName("RightHook") || myanim.GetCurrentAnimatorStateInfo(0).IsName("UpperCut")))
+            if(Time.time > nexthit && (myanim.GetCurrentAnimatorStateInfo(0).IsName("RightHook") || myanim.GetCurrentAnimatorStateInfo(0).IsName("UpperCut")))
             {
 
-                firsthit = Time.time + hitrate;
+                nexthit = Time.time + hitrate;
                 GameObject.Find("MonsterPunchSound").GetComponent<AudioSource>().Play();
                 other.GetComponent<Animator>().SetTrigger("HitReaction");
                 // Damage depends on frame time: at 60 fps, 3 × 1/60 takes 0.05 off the bar.

@@ -7,8 +7,8 @@ public class intellegentFollower : MonoBehaviour
     GameObject player;
     NavMeshAgent agent;
     bool fire;
-    float nextfire = 2;
-    float startfire;
+    float fireRate = 2;
+    float nextfire;
     Animator anim, panim;
 
     void Start()
@@ -44,11 +44,11 @@ public class intellegentFollower : MonoBehaviour
                 GetComponent<NavMeshAgent>().enabled = false;
                 print("distance is less than stopping distance");
                 // No shot while the player is flying, and at most one shot every 2 seconds.
-                if (Time.time > startfire && !(GetComponent<IndividualEnemyHealth>().isDead) && !(PlayerHealthHandler.isDead) && !panim.GetBool("fly"))
+                if (Time.time > nextfire && !(GetComponent<IndividualEnemyHealth>().isDead) && !(PlayerHealthHandler.isDead) && !panim.GetBool("fly"))
                 {
 
                     transform.LookAt(player.transform);
-                    startfire = nextfire + Time.time;
+                    nextfire = fireRate + Time.time;
                     anim.Play("Fire");
                 }
             }

@@ -6,10 +6,10 @@ public class octaviousGangsters : MonoBehaviour
     public Transform spawnPoint;
     public GameObject muzzle;
     private bool fire;
-    private float startfire;
+    private float nextfire;
     private GameObject player;
     private Animator anim, panim;
-    private float nextfire = 2;
+    private float fireRate = 2;
 
     void Start()
     {
@@ -22,10 +22,10 @@ public class octaviousGangsters : MonoBehaviour
     {
         // Shoots only while the player is inside the trigger, both are alive and the player is not
         // flying. It fires at most once every 2 seconds.
-        if (fire && Time.time > startfire && !(GetComponent<IndividualEnemyHealth>().isDead) && !(PlayerHealthHandler.isDead) && !panim.GetBool("fly"))
+        if (fire && Time.time > nextfire && !(GetComponent<IndividualEnemyHealth>().isDead) && !(PlayerHealthHandler.isDead) && !panim.GetBool("fly"))
         {
             transform.LookAt(player.transform);
-            startfire = nextfire + Time.time;
+            nextfire = fireRate + Time.time;
             anim.Play("Fire");
         }
     }
